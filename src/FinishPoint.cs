@@ -1,0 +1,61 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class FinishPoint : MonoBehaviour
+{
+    int ToLevel;
+    int LevelCount;
+    public Text CoinsText;
+
+    /// <summary>
+    /// Any collider entering counts. The 500 coins are added before the level checks and are paid
+    /// on every trigger.
+    /// </summary>
+    void OnTriggerEnter(Collider other)
+    {
+        GameWin();
+
+        if (PlayerPrefs.HasKey("ToLevel"))
+        {
+            ToLevel = PlayerPrefs.GetInt("ToLevel");
+            LevelCount = PlayerPrefs.GetInt("LevelCount", 1);
+            
+
+                if (ToLevel <= GameObject.Find("GAME_SETTINGS").GetComponent<CarToPoint>().TotalLevelCount)
+                {
+                    // Unlocks the next level only when the highest unlocked level is finished.
+                    // Replaying an older level leaves LevelCount unchanged.
+                    if (ToLevel == LevelCount)
+                        LevelCount++;
+
+                    PlayerPrefs.SetInt("LevelCount", LevelCount);
+
+
+
+                    GameObject.Find("GAME_SETTINGS").GetComponent<CarToPoint>().GameWin();
+
+
+                }
+                else
+                {
+                    ToLevel = 1;
+
+                }
+
+        }
+
+    }
+
+
+    public int BackCoins()
+    {
+        return PlayerPrefs.GetInt("MyCoins");
+
+    }
+
+    void GameWin()
+    {
+        PlayerPrefs.SetInt("MyCoins", (BackCoins() + 500));
+        PlayerPrefs.Save();
+    }
+}
