@@ -16,6 +16,7 @@ public class ShopDialog : MonoBehaviour {
 	}		
 
 	void Start(){
+		_Instance = this;
 		_ShopDialog = this.gameObject;
 
 		// Needs a direct child named "_btnHide" with a Button, or Start throws.
