@@ -32,7 +32,7 @@ public static class Program
             return true;
         GameObject found = words.Length > 1 ? Host.Find(words[1], true) : null;
         float[] xyz = words.Skip(2).Select(w => float.TryParse(w, out float f) ? f : float.NaN).ToArray();
-        switch (words.FirstOrDefault() + words.Length)
+        switch (words[0] + words.Length)
         {
             case "wait2" when float.TryParse(words[1], out float seconds):
                 for (int i = 0; i < seconds / Host.Frame && !Host.quit; i++)
