@@ -5,14 +5,18 @@ public class FinishPoint : MonoBehaviour
 {
     int ToLevel;
     int LevelCount;
+    bool paid;
     public Text CoinsText;
 
     /// <summary>
     /// Any collider entering counts. The 500 coins are added before the level checks and are paid
-    /// on every trigger.
+    /// on the first trigger only.
     /// </summary>
     void OnTriggerEnter(Collider other)
     {
+        if (paid)
+            return;
+        paid = true;
         GameWin();
 
         if (PlayerPrefs.HasKey("ToLevel"))

@@ -9,7 +9,7 @@ public class ShopDialog : MonoBehaviour {
 	public static ShopDialog instance {
 		get {
 			if (_Instance == null) {
-				_Instance = new ShopDialog ();
+				_Instance = FindObjectOfType<ShopDialog> ();
 			}
 			return _Instance;
 		}

@@ -69,7 +69,7 @@ namespace UnityEngine
     public class Camera : Behaviour
     {
         /// <summary>The first camera on an active object.</summary>
-        public static Camera main => Host.objects.Where(o => o.activeInHierarchy).Select(o => o.GetComponent<Camera>()).FirstOrDefault(c => c != null);
+        public static Camera main => FindObjectOfType<Camera>();
     }
 
     public class Rigidbody : Component

@@ -10,6 +10,15 @@ namespace UnityEngine
         public GameObject gameObject;
         public Transform transform => gameObject.transform;
         public T GetComponent<T>() => gameObject.GetComponent<T>();
+
+        /// <summary>The first one on an active object.</summary>
+        public static T FindObjectOfType<T>() where T : Component => Host.objects.Where(o => o.activeInHierarchy).Select(o => o.GetComponent<T>()).FirstOrDefault(c => c != null);
+
+        /// <summary>As in Unity, one made with new or gone with its scene equals null.</summary>
+        public static bool operator ==(Component a, Component b) => ReferenceEquals(a, b) || (a is null || !Host.objects.Contains(a.gameObject)) && (b is null || !Host.objects.Contains(b.gameObject));
+        public static bool operator !=(Component a, Component b) => !(a == b);
+        public override bool Equals(object other) => base.Equals(other);
+        public override int GetHashCode() => base.GetHashCode();
     }
 
     public class Behaviour : Component

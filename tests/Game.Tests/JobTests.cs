@@ -69,8 +69,9 @@ public class JobTests : GameTest
     [Fact]
     public void ShopDialogHidesAndShows()
     {
-        Load(1);
-        Run("click ShopDialog/_btnHide");
+        Host.Load(1);
+        Assert.Same(Find("ShopDialog").GetComponent<ShopDialog>(), ShopDialog.instance);
+        Run("wait 0.1", "click ShopDialog/_btnHide");
         Assert.StartsWith("ShopDialog: inactive", Show("ShopDialog"));
         Run("click GameMenu/Shop");
         Assert.StartsWith("ShopDialog: active", Show("ShopDialog"));

@@ -65,7 +65,7 @@ public class RuleTests : GameTest
     {
         Level(1);
         Run("trigger Cube", "trigger Cube");
-        Assert.Equal(1000, PlayerPrefs.GetInt("MyCoins"));
+        Assert.Equal(500, PlayerPrefs.GetInt("MyCoins"));
         Assert.Equal(1, Count("LorroFenAdManager.FinishLevel 1"));
         Run("pref tempCrash 20", "wait 0.2");
         Assert.StartsWith("PanelFailed: inactive", Show("PanelFailed"));
