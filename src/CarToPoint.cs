@@ -37,8 +37,6 @@ public class CarToPoint : MonoBehaviour
     [Header("Level Finish Panels")]
     public GameObject PanelBack;
 
-    private static System.Action<int> cachedCallback;
-
     void Awake()
     {
         panelSucess.SetActive(false);
@@ -71,8 +69,7 @@ public class CarToPoint : MonoBehaviour
                 if (PlayerPrefs.GetString("PlayedLevel").IndexOf(ToLevel.ToString()) < 0)
                 {
                     Debug.Log("Ustune eklendi: " + PlayerPrefs.GetString("PlayedLevel"));
-                    string x = PlayerPrefs.GetString("PlayedLevel");
-                    PlayerPrefs.SetString("PlayedLevel", x + string.Empty + ToLevel.ToString() + ",");
+                    PlayerPrefs.SetString("PlayedLevel", PlayerPrefs.GetString("PlayedLevel") + ToLevel.ToString() + ",");
 
 
                 }
@@ -81,13 +78,13 @@ public class CarToPoint : MonoBehaviour
             //Assign Main Car Objcet to first active car 
             LevelStartPoint = GameObject.Find("LevelPoints/Level_" + ToLevel + "/StartPoint");
 
-            Car[0].gameObject.SetActive(true);
+            Car[0].SetActive(true);
             GameObject.Find("ControlUI/Control_Gas").GetComponent<StopCheck>().target = Car[0].transform;
 
             //Find Willing Cameras and assign the main Car Object.
-            Camera.main.GetComponent<CamSmoothFollow>().target = Car[0].transform.GetChild(0).transform;   //Low
-            Camera.main.GetComponent<CamSmoothFollow_2>().target = Car[0].transform.GetChild(1).transform;//behind
-            Camera.main.GetComponent<CamSmoothFollow_3>().target = Car[0].transform.GetChild(0).transform;//craneview
+            Camera.main.GetComponent<CamSmoothFollow>().target = Car[0].transform.GetChild(0);   //Low
+            Camera.main.GetComponent<CamSmoothFollow_2>().target = Car[0].transform.GetChild(1);//behind
+            Camera.main.GetComponent<CamSmoothFollow_3>().target = Car[0].transform.GetChild(0);//craneview
 
 
 
@@ -179,13 +176,12 @@ public class CarToPoint : MonoBehaviour
     public void Next()
     {
         Time.timeScale = 1;
-        int x;
-        x = GameManager.instance.curLevel + 1;
+        int nextLevel = GameManager.instance.curLevel + 1;
         // Level 20 is the last one. Past it, Next loads nothing, but timeScale is already back to
         // 1.
-        if (x <= 20)
+        if (nextLevel <= 20)
         {
-            PlayerPrefs.SetInt("ToLevel", x);
+            PlayerPrefs.SetInt("ToLevel", nextLevel);
             Application.LoadLevel(3);
         }
     }
