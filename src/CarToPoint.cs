@@ -23,7 +23,7 @@ public class CarToPoint : MonoBehaviour
 
     /// <summary>
     /// Both flags start true. Each drops to false once its win or fail handler runs, so each
-    /// handler acts only once. Resurrction sets flagGameOver back to true.
+    /// handler acts only once. Resurrection sets flagGameOver back to true.
     /// </summary>
     bool flagGameWin = true;
     bool flagGameOver = true;
@@ -215,21 +215,21 @@ public class CarToPoint : MonoBehaviour
     /// </summary>
     public void ResurrctionCar()
     {
-        if (LorroFenAdManager.Instance.HaveVideo("gift") && PlayerData.Instace.CanResurgence)
+        if (LorroFenAdManager.Instance.HaveVideo("gift") && PlayerData.Instance.CanResurgence)
         {
             LorroFenAdManager.Instance.PlayLorroFenVideo(1, "gift", delegate (int succ)
             {
-                Resurrction();
+                Resurrection();
             }, delegate (int fail)
             {
 
             });
         }
-        if (!LorroFenAdManager.Instance.HaveVideo("gift") && PlayerData.Instace.CanResurgence)
+        if (!LorroFenAdManager.Instance.HaveVideo("gift") && PlayerData.Instance.CanResurgence)
         {
             LorroFenAdManager.Instance.ShowInterstitial("gift", true, delegate (int succ)
             {
-                Resurrction();
+                Resurrection();
             });
 
         }
@@ -238,7 +238,7 @@ public class CarToPoint : MonoBehaviour
     /// <summary>
     /// resurgence
     /// </summary>
-    void Resurrction()
+    void Resurrection()
     {
         // timeScale is restored first because WaitForSeconds in WaitToActiveCar runs on scaled
         // time.
@@ -260,7 +260,7 @@ public class CarToPoint : MonoBehaviour
         rb.angularVelocity = Vector3.zero;
         StartCoroutine(WaitToActiveCar(0.1f));
 
-        PlayerData.Instace.ResurgenceSuccess();
+        PlayerData.Instance.ResurgenceSuccess();
     }
 
     IEnumerator WaitToActiveCar(float waitTime)
@@ -274,7 +274,7 @@ public class CarToPoint : MonoBehaviour
     /// </summary>
     public void ShowResurgeneButton()
     {
-        if (LorroFenAdManager.Instance.CanShowSwich("incentive_ad") && PlayerData.Instace.CanResurgence)
+        if (LorroFenAdManager.Instance.CanShowSwich("incentive_ad") && PlayerData.Instance.CanResurgence)
         {
             resurgeneButton.interactable = true;
         }

@@ -10,7 +10,7 @@ public class PlayerData
     /// </summary>
     const int ResurgenceCount = 1;
 
-    public static PlayerData Instace = new PlayerData();
+    public static PlayerData Instance = new PlayerData();
 
     int resurgenceLeft = ResurgenceCount;
 

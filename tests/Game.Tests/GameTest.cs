@@ -17,7 +17,7 @@ public abstract class GameTest
         Time.timeScale = 1;
         Host.quit = false;
         LorroFenAdManager.Instance = new LorroFenAdManager();
-        PlayerData.Instace = new PlayerData();
+        PlayerData.Instance = new PlayerData();
         Console.SetOut(output);
         Scenes.Install();
     }

@@ -220,6 +220,6 @@ public class JobTests : GameTest
         Run("wait 0.2");
         Assert.StartsWith("Car: active", Show("Car"));
         Assert.StartsWith("PanelFailed: inactive", Show("PanelFailed"));
-        Assert.False(PlayerData.Instace.CanResurgence);
+        Assert.False(PlayerData.Instance.CanResurgence);
     }
 }
