@@ -17,7 +17,7 @@ public class FinishPoint : MonoBehaviour
         if (paid)
             return;
         paid = true;
-        GameWin();
+        PayCoins();
 
         if (PlayerPrefs.HasKey("ToLevel"))
         {
@@ -57,7 +57,7 @@ public class FinishPoint : MonoBehaviour
 
     }
 
-    void GameWin()
+    void PayCoins()
     {
         PlayerPrefs.SetInt("MyCoins", (BackCoins() + 500));
         PlayerPrefs.Save();

@@ -7,7 +7,7 @@ public class GameMenu : MonoBehaviour
     /// Window, in seconds, for a second exit request to count.
     /// </summary>
     const float IntervalTime = 5;
-    private float _intertalTime;
+    private float _elapsedTime;
 
     private bool _canCount;
 
@@ -41,17 +41,17 @@ public class GameMenu : MonoBehaviour
     /// </summary>
     public void ExitGame()
     {
-        if (_intertalTime == 0)
+        if (_elapsedTime == 0)
         {
             _canCount = true;
             LorroFenAdManager.Instance.ShowExit(false);
         }
-        else if (_intertalTime < IntervalTime)
+        else if (_elapsedTime < IntervalTime)
         {
             LorroFenAdManager.Instance.ShowExit(true);
 
             _canCount = false;
-            _intertalTime = 0;
+            _elapsedTime = 0;
         }
     }
     void Update()
@@ -59,27 +59,27 @@ public class GameMenu : MonoBehaviour
         // The Escape key uses the same two-step exit as ExitGame.
         if (Input.GetKeyDown(KeyCode.Escape))
         {
-            if (_intertalTime == 0)
+            if (_elapsedTime == 0)
             {
                 _canCount = true;
                LorroFenAdManager.Instance.ShowExit(false);
             }
-            else if (_intertalTime < IntervalTime)
+            else if (_elapsedTime < IntervalTime)
             {
                 LorroFenAdManager.Instance.ShowExit(true);
 
                 _canCount = false;
-                _intertalTime = 0;
+                _elapsedTime = 0;
             }
         }
         if (_canCount)
         {
-            _intertalTime += Time.deltaTime;
+            _elapsedTime += Time.deltaTime;
         }
-        if (_intertalTime > IntervalTime)
+        if (_elapsedTime > IntervalTime)
         {
             _canCount = false;
-            _intertalTime = 0;
+            _elapsedTime = 0;
         }
     }
 
